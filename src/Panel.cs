@@ -44,9 +44,6 @@ public class Panel : Token
         return CreateInstance<Panel>(_prefab, pos, 0, 0);
     }
 
-    /// <summary>
-    /// The Code argument is not stored here, so the panel keeps the Code value from its prefab.
-    /// </summary>
     public static Panel Add(float x, float y, float z, int Code)
     {
         _prefab = GetPrefab(_prefab, "Panel");
@@ -57,7 +54,11 @@ public class Panel : Token
         pos.y = y;
         pos.z = z;
 
-        return CreateInstance<Panel>(_prefab, pos, 0, 0);
+        Panel obj = CreateInstance<Panel>(_prefab, pos, 0, 0);
+
+        obj.Code = Code;
+
+        return obj;
     }
 
     public static Panel AddWithL(float x, float y, float z)//ロック付き

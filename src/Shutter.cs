@@ -23,6 +23,7 @@ public class Shutter : MonoBehaviour
     {
         // About 20 frames at 0.05 per step before it is destroyed.
         Open();
+        SetState();
     }
 
     public void Open()
