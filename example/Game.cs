@@ -18,7 +18,7 @@ public static class Game
 		Frames(31);
 	}
 
-	public static void Frames(int n)
+	static void Frames(int n)
 	{
 		for (int i = 0; i < n; i++)
 			PlayerLoop.Frame();

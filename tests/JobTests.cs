@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -129,7 +130,7 @@ public class JobTests : Play
 		Run("tap BackStage", "tap BackStage");
 		Assert.StartsWith("あのさ！", Text("MessageText"));
 		int pages = 0;
-		System.Collections.Generic.HashSet<string> faces = new System.Collections.Generic.HashSet<string>();
+		HashSet<string> faces = new HashSet<string>();
 		while (Find("MessageUIB(Clone)") != null)
 		{
 			pages = Find("MessageUIB(Clone)").GetComponent<Message>().GetLog();
