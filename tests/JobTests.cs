@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -231,13 +232,16 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Found_dialog_and_select_dialog_share_the_game()
+	public void Found_dialog_and_select_dialog_share_the_game_with_the_stage_picture()
 	{
-		Start("First", 1);
-		Run("tap StartButton", "tap PanelIS(Clone)", "tap ShareButton");
-		Assert.Contains("[share] レアモンが見つからない…。\n誰か探して見て!\n#レアモン #間違い探し \nhttps://share.example/app\n", Printed());
-		Run("tap StartButton", "tap TargetClose", "tap TargetPoint", "tap TargetPoint", "tap ShareButton");
-		Assert.Contains("[share] レアモンが見つからない…。", Printed());
+		string picture = Application.persistentDataPath + "/Stage02.png";
+		File.Delete(picture);
+		Start("First", 1, "ClearPt", 1);
+		Run("tap StartButton", "tap PanelIS(Clone)#2", "tap ShareButton");
+		Assert.Contains("[share] レアモンが見つからない…。\n誰か探して見て!\n#レアモン #間違い探し \nhttps://share.example/app " + picture + "\n", Printed());
+		Assert.True(File.Exists(picture));
+		Run("tap CancelButton", "tap PanelIS(Clone)", "tap StartButton", "tap TargetClose", "tap TargetPoint", "tap TargetPoint", "tap ShareButton");
+		Assert.Contains("[share] レアモンが見つからない…。\n誰か探して見て!\n#レアモン #間違い探し \nhttps://share.example/app " + Application.persistentDataPath + "/Stage01.png\n", Printed());
 	}
 
 	[Fact]

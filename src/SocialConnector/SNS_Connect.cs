@@ -67,8 +67,7 @@ namespace SocialConnector
 
         public void CallSNS()
         {
-            // Shares whatever path was last set; it stays empty until the coroutine has run.
-            SocialConnector.Share(message, string.Empty, path);
+            StartCoroutine(J());
         }
 
         public void CallSound()

@@ -148,10 +148,10 @@ namespace UnityEngine
 
 		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/'); } }
 
-		// GAME_DATA, else save/ in the current directory.
+		// GAME_DATA, else save/ in the current directory; made when asked for, as it always exists on a device.
 		public static string persistentDataPath
 		{
-			get { return Path.GetFullPath(Environment.GetEnvironmentVariable("GAME_DATA") ?? "save"); }
+			get { return Directory.CreateDirectory(Environment.GetEnvironmentVariable("GAME_DATA") ?? "save").FullName; }
 		}
 
 		public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
@@ -206,7 +206,6 @@ namespace UnityEngine
 
 		static void Save()
 		{
-			Directory.CreateDirectory(Application.persistentDataPath);
 			File.WriteAllLines(FilePath, Values.Select(p => p.Key + "=" + p.Value));
 		}
 	}
