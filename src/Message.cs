@@ -148,7 +148,7 @@ public class Message : Tokens
             elapsedTime += Time.deltaTime;
             // A click while typing fills the rest of the page at once, using the same three limits
             // as the timed path.
-            if (Input.GetMouseButtonDown(0))
+            if (!isOneMessage && Input.GetMouseButtonDown(0))
             {
                 string messageText2 = messageText.text;
                 for (int i = nowTextNum; i < message.Length; i++)
