@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class Lock : Token {
 	
+	public int Code;
+	
 	// Use this for initialization
 	void Start () {
 	}
@@ -35,7 +37,9 @@ public class Lock : Token {
 		pos.x = x;
 		pos.y = y;
 		pos.z = z;
-		return CreateInstance<Lock> (_prefab, pos, 0, 0);
+		Lock obj = CreateInstance<Lock> (_prefab, pos, 0, 0);
+		obj.Code = Code;
+		return obj;
 	}
 	
 	private static GameObject _prefab = null;  // Token リソース

@@ -38,6 +38,7 @@ public class Monster : Token
         obj.Code = _code;//文章判定判断用
 
         CircleCollider2D collider = obj.GetComponent<CircleCollider2D>();
+        collider.radius = _radius;
 
         return obj;
     }

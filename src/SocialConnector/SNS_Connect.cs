@@ -52,8 +52,10 @@ namespace SocialConnector
                 path = Application.streamingAssetsPath + "/Stage" + TXT + ".png";
 
                 FileStream file = new FileStream(path, FileMode.Open, FileAccess.Read);
+                file.Close();
                 reader = new StreamReader(path);
                 yield return new WaitForSeconds(0);
+                reader.Close();
             }
 
             

@@ -235,6 +235,7 @@ namespace UnityEngine
 
 	public class CircleCollider2D : Behaviour
 	{
+		public float radius;
 	}
 
 	// A 720x1280 screen, 100 pixels a world unit, its centre on the camera.
