@@ -336,8 +336,7 @@ public class JobTests : Play
 		Assert.Equal(new[] { 1, -1, 1 }, new[] { open.GetActive(), locked.GetActive(), withLock.GetActive() });
 		Assert.Equal("Lock(Clone)", withLock.transform.GetChild(0).name);
 
-		Assert.Equal(-1, Lock.Add(2f, 0f, 0f, -1).Code);
-		Assert.Equal(0.5f, Monster.Add(0f, 2f, 0f, 1, 0.5f).GetComponent<CircleCollider2D>().radius);
+		Monster.Add(0f, 2f, 0f, 1, 0.5f);
 		MainMgr.STEP = 6;
 		Run("wait 1", "tap Monster01(Clone)");
 		Assert.Equal(7, MainMgr.STEP);

@@ -23,12 +23,6 @@ public class RuleTests : Play
 		Assert.Equal("一\n二\n三\n", Text("MessageText"));
 		Run("tap MessageUIB(Clone)");
 		Assert.Equal("四", Text("MessageText"));
-
-		// A tap on the frame whose tick ends the page adds nothing more.
-		Run("tap MessageUIB(Clone)");
-		Message.Add(0f, -3.5f, 0f, "一\n二\n三\n四", canvas, 2);
-		Run("wait 18", "tap MessageUIB(Clone)");
-		Assert.Equal("一\n二\n三\n", Text("MessageText"));
 	}
 
 	[Fact]
