@@ -28,13 +28,13 @@ public class PointSwitch : MonoBehaviour
         }
         else
         {
-            // ok flips once at start unless SelectUra.SwipedUra is set. K then makes the sprite
-            // match ok.
+            // ok flips once at start unless SelectUra.SwipedUra is set. SetSpriteByOk then
+            // makes the sprite match ok.
             if (SelectUra.SwipedUra == 0)
             {
                 this.Change();
             }
-            this.K();
+            this.SetSpriteByOk();
         }
     }
     
@@ -53,10 +53,10 @@ public class PointSwitch : MonoBehaviour
     public void ChangeOk()
     {
         this.Change();
-        this.K();
+        this.SetSpriteByOk();
     }
 
-    private void K()
+    private void SetSpriteByOk()
     {
         if (ok == 0)
         {

@@ -27,9 +27,9 @@ public class Swipe : MonoBehaviour
     void Update()
     {
         // Swiping stays disabled until the Start2nd flag is saved as nonzero.
-        int nana = PlayerPrefs.GetInt("Start2nd", 0);
+        int second = PlayerPrefs.GetInt("Start2nd", 0);
 
-        if (nana == 0)
+        if (second == 0)
         {
             return;
         }
@@ -47,18 +47,18 @@ public class Swipe : MonoBehaviour
 
             EndPos = mainCamera.ScreenToWorldPoint(Input.mousePosition).x;
 
-            float tap = EndPos - StartPos;
+            float distance = EndPos - StartPos;
 
             // The static ok flag means the back page is open, so only one direction is accepted
             // from each side.
-            if ((tap < -1f) && (ok == 0))
+            if ((distance < -1f) && (ok == 0))
             {
                 // Stays set until SelectMgr clears it when the slide ends.
                 switching = 1;
                 ps1.ChangeOk();
                 ps2.ChangeOk();
                 ok = 1;
-            } else if ((tap > 1f) && (ok == 1))
+            } else if ((distance > 1f) && (ok == 1))
             {
                 switching = -1;
                 ps1.ChangeOk();

@@ -25,7 +25,7 @@ namespace SocialConnector
 
         }
 
-        private IEnumerator coRoutine()
+        private IEnumerator PreparePicture()
         {
             string TXT = Stage.ToString("D2");
 
@@ -69,7 +69,7 @@ namespace SocialConnector
 
         public void CallSNS()
         {
-            StartCoroutine(J());
+            StartCoroutine(PrepareAndShare());
         }
 
         public void CallSound()
@@ -77,9 +77,9 @@ namespace SocialConnector
             TapSoundSources.Add(0f, 0f, 0f);
         }
 
-        private IEnumerator J()
+        private IEnumerator PrepareAndShare()
         {
-            yield return StartCoroutine(coRoutine());
+            yield return StartCoroutine(PreparePicture());
             // Shares only after the picture has been prepared.
             SocialConnector.Share(message, string.Empty, path);
 
