@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class Debugger : MonoBehaviour
 {
-	 	int k;
-
 	// Use this for initialization
 	void Start()
 	{

@@ -25,11 +25,9 @@ public class GMA_Script:MonoBehaviour
 	}
 	public static GameObject GetPrefab (GameObject prefab, string name)
 	{
-		// The ?? operator loads only when prefab is null. Assigning prefab afterwards changes only
-		// the local parameter, so the caller must store the return value, as Add does.
-		var _prefab = prefab ?? Resources.Load ("Prefabs/" + name) as GameObject;
-		prefab = _prefab;
-		return _prefab; 
+		// The ?? operator loads only when prefab is null; the caller must store the return value,
+		// as Add does.
+		return prefab ?? Resources.Load ("Prefabs/" + name) as GameObject;
 	}
 	public static Type CreateInstance<Type> (GameObject prefab, Vector3 P) where Type : GMA_Script
 	{ 

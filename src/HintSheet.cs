@@ -36,7 +36,7 @@ public class HintSheet : MonoBehaviour {
 		Vector3 pos = gameObject.transform.position;
 		switch(result)
 		{
-		case (ShowResult.Finished):
+		case ShowResult.Finished:
 			Debug.Log("広告表示成功");
 			// x 0, y 0 brings the sheet on screen. HintSheetHide parks it at x -1000.
 			pos.x = 0;
@@ -68,7 +68,7 @@ public class HintSheet : MonoBehaviour {
 	{
 		// Every object here is found by name. If one is renamed, Find returns null and the next
 		// access throws.
-		GameObject Canvas = GameObject.Find("Canvas").transform.gameObject;
+		GameObject Canvas = GameObject.Find("Canvas");
 		GameObject HintSheet = Canvas.transform.Find("HintSheet").gameObject;
 		Transform HP1 = HintSheet.transform.Find("HintSheetSub01");
 		Transform HP2 = HintSheet.transform.Find("HintSheetSub02");

@@ -205,14 +205,8 @@ public class MainMgr : MonoBehaviour {
 		BS.sprite = ImgStg [Stage - 1];
 
 		RectTransform pos = TargetPoint.transform.GetComponent<RectTransform>();
-		Vector2 v = pos.anchoredPosition;
-		// The anchoredPosition read above is discarded; SetTarget supplies the stage's point in
-		// anchored units.
-		v = SetTarget();
-		pos.anchoredPosition = v;
-
-		pos = TargetPoint.transform.GetComponent<RectTransform>();
-		v = pos.anchoredPosition;
+		// SetTarget supplies the stage's point in anchored units.
+		pos.anchoredPosition = SetTarget();
 	}
 
 	public void Alignment()
@@ -234,7 +228,6 @@ public class MainMgr : MonoBehaviour {
 	}
 
 	public void ShowHintDialog(){
-		GameObject HintSheet = GameObject.Find("HintDialog");
 		Transform tr = GameObject.Find("HintDialog").transform;
 		Vector3 pos = tr.position;
 		pos.x = 0f;
@@ -244,7 +237,6 @@ public class MainMgr : MonoBehaviour {
 	}
 	
 	public void HideHintDialog(){
-		GameObject HintSheet = GameObject.Find("HintDialog");
 		Transform tr = GameObject.Find("HintDialog").transform;
 		Vector3 pos = tr.position;
 		pos.x = -1000f;

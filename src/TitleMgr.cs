@@ -23,11 +23,10 @@ public class TitleMgr : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        SoundSources _BGM;
         // The static flag stops a second music object being made when the title scene loads again.
         if (_SS == 0)
         {
-            _BGM = SoundSources.Add(0f, 0f, 0f);
+            SoundSources.Add(0f, 0f, 0f);
             _SS = 1;
         }
 

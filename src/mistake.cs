@@ -23,7 +23,7 @@ public class mistake : Tokens
         GameObject sound = GameObject.Find("SoundSources(Clone)");
         SoundSources S = sound.transform.GetComponent<SoundSources>();
 
-        A = this.gameObject.GetComponent<AudioSource>() as AudioSource;
+        A = this.gameObject.GetComponent<AudioSource>();
 
         A.mute = S.GetMute();
     }
